@@ -64,6 +64,7 @@ public class InGameUI : MonoBehaviour
 		}
 
 		if (str == "pSound") {
+			AudioListener.pause = !AudioListener.pause;
 		}
 
 		if (str == "pClose") {
