@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-// Plays the engine's part for the level scene, driven by typed input.
 public static class Program
 {
 	static InGameUI ui;
@@ -52,10 +51,10 @@ public static class Program
 		else if (words[0] != "wait")
 			ui.SendMessage (words[0], words[1..]);
 		Engine.Run (words[0] == "wait" ? float.Parse (words[1]) : 0);
-		string scene = SceneManager.GetActiveScene ().name;
-		if (scene != "Level")
-			return scene + " for " + GlobalVariables.sSceneToBeLoaded;
-		string screen = $"dist {BoatController.instance.dist}, camera {Camera.main.transform.position}, level {GlobalVariables.iCurrentLevel}, unlocked {PlayerPrefs.GetInt (GlobalVariables.sTotalUnlockedLevels)}";
+		string screen = SceneManager.GetActiveScene ().name;
+		if (screen != "Level")
+			return screen + " for " + GlobalVariables.sSceneToBeLoaded;
+		screen += $", dist {BoatController.instance.dist}, camera {Camera.main.transform.position}, level {GlobalVariables.iCurrentLevel}, unlocked {PlayerPrefs.GetInt (GlobalVariables.sTotalUnlockedLevels)}";
 		foreach (FieldInfo field in typeof (InGameUI).GetFields ())
 			if (field.GetValue (ui) is Text { text: string text })
 				screen += $", {field.Name} {text}";

@@ -29,7 +29,7 @@ public class LevelTests
 	[InlineData ("Loading for Menu", "touch Finish", "OnClick LC_Close")]
 	[InlineData ("Loading for Upgrade", "touch Finish", "OnClick LC_Next")]
 	[InlineData ("unlocked 1, Time_text", "touch Finish", "OnClick LF_Retry")]
-	[InlineData ("^dist 50,", "AnchorDown", "wait 5", "AnchorUp", "wait 5")]
+	[InlineData ("Level, dist 50,", "AnchorDown", "wait 5", "AnchorUp", "wait 5")]
 	[InlineData (" 2/3$", "touch Star", "touch Star")]
 	[InlineData ("camera <0, 4\\.99\\d+, 35\\.3", "wait 5")]
 	public void Screen (string screen, params string[] lines)
@@ -58,7 +58,7 @@ public class LevelTests
 	[Fact]
 	public void FinishUnlocksTheNextLevel ()
 	{
-		Assert.Matches ("^dist 0, .* level 2, unlocked 1, LC_PopUp, LC_Coins 100, LC_TotalCoins 100, .* Time 02:30", Play ("touch Finish", "wait 5"));
+		Assert.Matches ("Level, dist 0, .* level 2, unlocked 1, LC_PopUp, LC_Coins 100, LC_TotalCoins 100, .* Time 02:30", Play ("touch Finish", "wait 5"));
 		GlobalVariables.iCurrentLevel = GlobalVariables.iTotalLevels;
 		Assert.Matches ("level 1, unlocked 1, LC_PopUp, .* LC_TotalCoins 200", Play ("OnClick pRetry", "touch Finish"));
 	}
