@@ -1,5 +1,5 @@
 public static class GlobalVariables
 {
 	public static string sSceneToBeLoaded, sTotalUnlockedLevels = "TotalUnlockedLevels", NoAdsDone = "NoAdsDone";
-	public static int iCurrentLevel = 1, iTotalLevels = 10, i_CurrentTrainSelected;
+	public static int iCurrentLevel = 1, iTotalLevels = 10, iCurrentShipSelected;
 }

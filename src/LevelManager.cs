@@ -23,7 +23,7 @@ public class LevelManager : MonoBehaviour
 		total_star = CollectingElements;
 		temp_time = LevelTime;
 		start_time = (int)Time.time;
-		Ships [GlobalVariables.i_CurrentTrainSelected].SetActive (true);
+		Ships [GlobalVariables.iCurrentShipSelected].SetActive (true);
 		Camera.main.GetComponent<CameraSmoothFollowWithRotation> ().enabled = true;
 		GameManager.Instance.isGameOver = false;
 	}
