@@ -12,7 +12,7 @@ public class LevelManager : MonoBehaviour
 	private int total_star;
 	int min;
 	int sec;
-    int temp_time;
+    int time_left;
 
 	// Use this for initialization
 	void Start ()
@@ -21,7 +21,7 @@ public class LevelManager : MonoBehaviour
 		// CollectingElements counts down as items are taken, so its starting value is kept as the
 		// star total.
 		total_star = CollectingElements;
-		temp_time = LevelTime;
+		time_left = LevelTime;
 		start_time = (int)Time.time;
 		Ships [GlobalVariables.iCurrentShipSelected].SetActive (true);
 		Camera.main.GetComponent<CameraSmoothFollowWithRotation> ().enabled = true;
@@ -35,14 +35,14 @@ public class LevelManager : MonoBehaviour
 			InGameUI.instance.star_text.text = " " + (total_star -  CollectingElements) + "/" + total_star;
 		}
 
-        if (temp_time > 0)
+        if (time_left > 0)
         {
             
 				if (!GameManager.Instance.isGameOver) {
 						// Remaining seconds, e.g. 150 minus 40 elapsed gives 110, shown as 01:50.
-						temp_time = LevelTime - ((int)Time.time - start_time);
-						min = temp_time / 60;
-						sec = temp_time % 60;
+						time_left = LevelTime - ((int)Time.time - start_time);
+						min = time_left / 60;
+						sec = time_left % 60;
 				}
             InGameUI.instance.Time_text.text = "Time "+min.ToString("00")+":"+sec.ToString("00");
         }
