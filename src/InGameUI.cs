@@ -105,11 +105,11 @@ public class InGameUI : MonoBehaviour
 		// The next level is chosen here, before any button is pressed, and wraps back to 1 past
 		// the last level.
 		GlobalVariables.iCurrentLevel++;
-		if ((GlobalVariables.iCurrentLevel) > (GlobalVariables.iTotalLevels)) {
+		if (GlobalVariables.iCurrentLevel > GlobalVariables.iTotalLevels) {
 			GlobalVariables.iCurrentLevel = 1;
 		}
 
-		GameManager.Instance.totalCoins = GameManager.Instance.totalCoins + 100;
+		GameManager.Instance.totalCoins += 100;
 		PlayerPrefs.SetInt ("totalCoins", GameManager.Instance.totalCoins);
 		// Raw dist is shown divided by 500 as kilometres, so a dist of 1250 reads "2.50 Km".
 		LC_Distance.text = ((float)BoatController.instance.dist / 500).ToString ("0.00") + " Km";
@@ -117,8 +117,8 @@ public class InGameUI : MonoBehaviour
 		LC_TotalCoins.text = GameManager.Instance.totalCoins.ToString ();
 		// Raises the unlocked count by one only when the new current level lies beyond it, so
 		// replaying old levels unlocks nothing.
-		if ((GlobalVariables.iCurrentLevel) > (PlayerPrefs.GetInt (GlobalVariables.sTotalUnlockedLevels))) {
-			PlayerPrefs.SetInt (GlobalVariables.sTotalUnlockedLevels, (PlayerPrefs.GetInt (GlobalVariables.sTotalUnlockedLevels) + 1));
+		if (GlobalVariables.iCurrentLevel > PlayerPrefs.GetInt (GlobalVariables.sTotalUnlockedLevels)) {
+			PlayerPrefs.SetInt (GlobalVariables.sTotalUnlockedLevels, PlayerPrefs.GetInt (GlobalVariables.sTotalUnlockedLevels) + 1);
 		}
 		if (PlayerPrefs.GetInt (GlobalVariables.NoAdsDone) != 1) {
 			// Delayed two seconds so the popup shows before any ad.
@@ -141,7 +141,7 @@ public class InGameUI : MonoBehaviour
 	{
 		// An ad runs at most once per 60 seconds of game time; the time is reset even when no ad
 		// was ready.
-		if ((Time.time > currentTime + Adtimer)) {
+		if (Time.time > currentTime + Adtimer) {
 			if (Advertisement.IsReady ()) {
 				Advertisement.Show ();
 			}
